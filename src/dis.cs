@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class dis : MonoBehaviour {
+    public GameObject[] disablerest;
+    // Use this for initialization
+    void Start () {
+       // Hides every listed object once, at start.
+       foreach (GameObject dd in disablerest)
+        {
+            dd.SetActive(false);
+        } 
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
