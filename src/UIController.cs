@@ -107,7 +107,7 @@ public class UIController : MonoBehaviour
 			Debug.Log("checkpointcall");
 			// The baton pickup is shown again only while at most one enemy is down, which matches
 			// the restored progress from the checkpoint.
-			if(gm.enemiesDefeated <= 1){
+			if(PlayerPrefs.GetInt("Enemydefeat") <= 1){
 				baton.SetActive(true);
 				
 				Debug.Log("batonactive");
@@ -251,7 +251,7 @@ public class UIController : MonoBehaviour
 				interactbutton.SetActive(false);
 				gm.enemiesDefeated = 0;
 				baton.SetActive(true);
-				
+				hitstick.SetActive(true);
 				
 			}
 
@@ -500,10 +500,9 @@ public class UIController : MonoBehaviour
 			
 			
 			}
-			// This branch sets 4 enemies, while a fresh start of stage 8 sets 5.
 			if(PlayerPrefs.GetInt("checkpoint")==1){
 
-			gm.levelEnemies = 4;
+			gm.levelEnemies = 5;
 			Debug.Log("checkpointcall");
 			
 	

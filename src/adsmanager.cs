@@ -17,6 +17,19 @@ public class adsmanager : MonoBehaviour
     {
         // Requests an interstitial at start so loadinit has one to show later.
         RequestInterstitial();
+        // The rewarded video is one shared object: its handlers are subscribed once, by the first
+        // adsmanager, so that a view pays once.
+        if (rewardBasedVideo == null)
+        {
+            rewardBasedVideo = RewardBasedVideoAd.Instance;
+            rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+            rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
+            rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
+        }
     }
     public void RequestBanner()
     {

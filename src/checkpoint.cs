@@ -15,13 +15,13 @@ public class checkpoint : MonoBehaviour {
     {
         if(col.gameObject.tag == "Player")
         {
-            // In scene parts 3 and 4, any checkpoint resets detection on every Enemy-tagged
-            // object, and each of those needs an EnemyAI.
+            // In scene parts 3 and 4, any checkpoint raises the saved 1 of every beaten
+            // Enemy-tagged object to 2 (method_1), so a reload keeps it down.
             if (GameObject.Find("LevelManager").GetComponent<LevelManager>().currentScenePart == 4 || GameObject.Find("LevelManager").GetComponent<LevelManager>().currentScenePart == 3)
             {
                 foreach(GameObject bb in GameObject.FindGameObjectsWithTag("Enemy"))
                 {
-                    bb.GetComponent<EnemyAI>().resetDetection();
+                    bb.GetComponent<EnemyAI>().method_1();
                 }
             }
 
