@@ -9,7 +9,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -26,11 +25,14 @@ public static class Program
     public static string Run(string line)
     {
         string[] words = Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
-        if (words[0] == "load")
-            UnityEngine.SceneManagement.SceneManager.LoadScene(int.Parse(words[1]));
-        else if (words[0] == "wait")
-            for (int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 10); frames > 0; frames--)
+        if (words.Length < 2) return "can't follow " + line;
+        if (words[0] == "load" && int.TryParse(words[1], out int scene) && PlayerLoop.scenes.ContainsKey(scene))
+            UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+        else if (words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+            for (int frames = (int)Math.Round(seconds * 10); frames > 0; frames--)
                 PlayerLoop.RunFrame(0.1f);
+        else if (words[0] == "load" || words[0] == "wait")
+            return "can't follow " + line;
         else
         {
             string refused = Send(words);
@@ -46,7 +48,7 @@ public static class Program
         GameObject other = words.Length > 2 ? Find(words[2], false) : null;
         if (target == null) return "no active object " + words[0];
         if (words.Length > 2 && other == null) return "no object " + words[2];
-        if (!target.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Any(m => m.Name == words[1])))
+        if (!target.GetComponents<MonoBehaviour>().Any(b => PlayerLoop.Method(b, words[1]) != null))
             return words[0] + " has no " + words[1];
         if (words[1] != "OnTriggerEnter")
             target.SendMessage(words[1], other);

@@ -122,7 +122,7 @@ namespace UnityEngine
             return false;
         }
 
-        internal static MethodInfo Method(object target, string name) =>
+        public static MethodInfo Method(object target, string name) =>
             target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(m => m.Name == name);
 
         internal static object Call(object target, MethodInfo method, object value)
