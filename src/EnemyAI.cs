@@ -93,15 +93,16 @@ public class EnemyAI : MonoBehaviour {
 
         if (nma.remainingDistance <= nma.stoppingDistance && playerDetected) { // ENEMY IS STANDING STILL NEXT TO THE PLAYER
             animator.SetBool("FightStance", true);
-            // inFightingStance makes the punch loop start once, on the first frame the agent is
-            // within stoppingDistance, not on every frame.
+            // inFightingStance makes the punch loop start once each time the agent comes within
+            // stoppingDistance, not on every frame.
             if (!inFightingStance) {
-                StartCoroutine(StartPunching());
+                StartCoroutine("StartPunching");
                 inFightingStance = true;
             }
         } else if (nma.remainingDistance > nma.stoppingDistance && playerDetected) { // ENEMY RUNS TO THE PLAYER
             animator.SetBool("FightStance", false);
-            StopCoroutine(StartPunching());
+            StopCoroutine("StartPunching");
+            inFightingStance = false;
         }
 	}
 
@@ -130,7 +131,7 @@ public class EnemyAI : MonoBehaviour {
             animator.SetTrigger("Punch");
             yield return new WaitForSeconds(reHitTime);
             animator.SetTrigger("HitStick");
-            StartCoroutine(StartPunching());
+            StartCoroutine("StartPunching");
         }
     }
 
@@ -176,14 +177,14 @@ public class EnemyAI : MonoBehaviour {
         }
 
         if (hm.health <= 0) {
-            StopCoroutine(StartPunching());
+            StopCoroutine("StartPunching");
             hitting = false;
             // isDead makes the defeat bookkeeping run only once, so enemiesDefeated is not counted
             // twice if GetHit is called again after death.
             if (!isDead) {
                 isDead = true;
                 gameManager.enemiesDefeated += 1;
-                int rand = Random.Range(0, 5);
+                int rand = Random.Range(0, 6);
                 if (rand == 0 || rand == 3 || rand == 5) {
                     Instantiate(healthpack, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), Quaternion.identity);
                 }

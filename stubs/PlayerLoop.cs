@@ -21,6 +21,7 @@ namespace UnityEngine
         internal class Routine
         {
             internal MonoBehaviour owner;
+            internal string name;
             internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
             internal float due;
         }
@@ -85,9 +86,9 @@ namespace UnityEngine
             routines.RemoveAll(r => r.owner.gameObject == gameObject);
         }
 
-        internal static void Run(MonoBehaviour owner, IEnumerator enumerator)
+        internal static void Run(MonoBehaviour owner, IEnumerator enumerator, string name = null)
         {
-            Routine routine = new Routine { owner = owner };
+            Routine routine = new Routine { owner = owner, name = name };
             routine.stack.Push(enumerator);
             routines.Add(routine);
             if (!Step(routine)) routines.Remove(routine);

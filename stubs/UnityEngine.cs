@@ -120,9 +120,12 @@ namespace UnityEngine
 
         // By method name, private methods too; an int argument reaches a float parameter.
         public void StartCoroutine(string methodName, object value = null) =>
-            StartCoroutine((IEnumerator)PlayerLoop.Call(this, PlayerLoop.Method(this, methodName), value));
+            PlayerLoop.Run(this, (IEnumerator)PlayerLoop.Call(this, PlayerLoop.Method(this, methodName), value), methodName);
 
         public void StopCoroutine(IEnumerator routine) => PlayerLoop.routines.RemoveAll(r => r.stack.Contains(routine));
+
+        // Stops the coroutines that this script started by that name.
+        public void StopCoroutine(string methodName) => PlayerLoop.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 
         public void Invoke(string methodName, float time) => StartCoroutine(Later(methodName, time));
 

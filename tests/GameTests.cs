@@ -118,6 +118,26 @@ public class GameTests
     }
 
     [Fact]
+    public void AnEnemyPunchesOnlyWhileItStandsByThePlayerAndLives()
+    {
+        Play(1);
+        Animator animator = Get<Animator>("Enemy1.1");
+        Run("wait 3");
+        Assert.True(animator.parameters.Remove("Punch"));
+        Get<NavMeshAgent>("Enemy1.1").remainingDistance = 5;
+        Run("wait 6");
+        Assert.False(animator.parameters.ContainsKey("Punch"));
+        Get<NavMeshAgent>("Enemy1.1").remainingDistance = 0;
+        Run("wait 3.1");
+        Assert.True(animator.parameters.Remove("Punch"));
+        Run("UIController EnableGameobject hitstick");
+        Beat("Enemy1.1");
+        animator.parameters.Remove("Punch");
+        Run("wait 6");
+        Assert.False(animator.parameters.ContainsKey("Punch"));
+    }
+
+    [Fact]
     public void APunchHurtsThePlayerOnlyWhileItsEnemyIsHitting()
     {
         Play(1);
