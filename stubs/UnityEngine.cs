@@ -122,8 +122,6 @@ namespace UnityEngine
         public void StartCoroutine(string methodName, object value = null) =>
             PlayerLoop.Run(this, (IEnumerator)PlayerLoop.Call(this, PlayerLoop.Method(this, methodName), value), methodName);
 
-        public void StopCoroutine(IEnumerator routine) => PlayerLoop.routines.RemoveAll(r => r.stack.Contains(routine));
-
         // Stops the coroutines that this script started by that name.
         public void StopCoroutine(string methodName) => PlayerLoop.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 
