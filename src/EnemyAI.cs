@@ -53,7 +53,7 @@ public class EnemyAI : MonoBehaviour {
                 this.gameObject.SetActive(true);
             } else if (PlayerPrefs.GetInt("checkpoint") == 1) {
                 // In parts 3 and 4 only a value above 1 hides the enemy. An enemy saved as 1 stays
-                // active until method_1 has raised it to 2.
+                // active until KeepDefeatAtCheckpoint has raised it to 2.
                 if (PlayerPrefs.GetInt(this.gameObject.name) > 1) {
                     this.gameObject.SetActive(false);
                 } else {
@@ -69,7 +69,7 @@ public class EnemyAI : MonoBehaviour {
         }
     }
 
-    public void method_1() {
+    public void KeepDefeatAtCheckpoint() {
         // This only moves a saved 1 to 2. Values of 0 or 2 are left as they are.
         if (PlayerPrefs.GetInt(this.gameObject.name) == 1) {
             PlayerPrefs.SetInt(this.gameObject.name, 2);

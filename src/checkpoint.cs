@@ -16,12 +16,12 @@ public class checkpoint : MonoBehaviour {
         if(col.gameObject.tag == "Player")
         {
             // In scene parts 3 and 4, any checkpoint raises the saved 1 of every beaten
-            // Enemy-tagged object to 2 (method_1), so a reload keeps it down.
+            // Enemy-tagged object to 2 (KeepDefeatAtCheckpoint), so a reload keeps it down.
             if (GameObject.Find("LevelManager").GetComponent<LevelManager>().currentScenePart == 4 || GameObject.Find("LevelManager").GetComponent<LevelManager>().currentScenePart == 3)
             {
-                foreach(GameObject bb in GameObject.FindGameObjectsWithTag("Enemy"))
+                foreach(GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy"))
                 {
-                    bb.GetComponent<EnemyAI>().method_1();
+                    enemy.GetComponent<EnemyAI>().KeepDefeatAtCheckpoint();
                 }
             }
 
