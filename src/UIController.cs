@@ -89,7 +89,7 @@ public class UIController : MonoBehaviour
 				}
 			
 			gm.levelEnemies = 3;
-			objtext.text = "Go To The Second Floor. Kill the Police officers and get out of the building!".ToString();
+			objtext.text = "Go To The Second Floor. Kill the Police officers and get out of the building!";
 
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 			personpos = GameObject.Find("startpoint").transform.position;
@@ -140,7 +140,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 4;
-			objtext.text = "Make Your Way To The Main Gate. Kill The Police and Prisoners First!".ToString();
+			objtext.text = "Make Your Way To The Main Gate. Kill The Police and Prisoners First!";
 			GameObject.Find("door").GetComponent<Animator>().Play("dooropen");
 
 			if(PlayerPrefs.GetInt("checkpoint")==0){
@@ -240,7 +240,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 5;
-			objtext.text = "Police has blocked the Gate.First Unlock The Lift switch at the back of the building Kill The Enemies First".ToString();
+			objtext.text = "Police has blocked the Gate.First Unlock The Lift switch at the back of the building Kill The Enemies First";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 				personpos = GameObject.Find("startpoint").transform.position;
 				person.transform.position = personpos;
@@ -341,7 +341,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 4;
-			objtext.text = "You Have Unlocked The Lift. Go In The Building and Kill The Police First".ToString();
+			objtext.text = "You Have Unlocked The Lift. Go In The Building and Kill The Police First";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 			personpos = GameObject.Find("startpoint").transform.position;
 			person.transform.position = personpos;
@@ -388,7 +388,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 5;
-			objtext.text = "Find The KeyCard For The Locker Room!.Kill The Guards First!".ToString();
+			objtext.text = "Find The KeyCard For The Locker Room!.Kill The Guards First!";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 			personpos = GameObject.Find("startpoint").transform.position;
 			person.transform.position = personpos;
@@ -437,7 +437,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 4;
-			objtext.text = "Kill The Guards And Hack The Switcher To Unlock The Lift!".ToString();
+			objtext.text = "Kill The Guards And Hack The Switcher To Unlock The Lift!";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 			personpos = GameObject.Find("startpoint").transform.position;
 			// Stages 7 to 9 set localPosition from a world position. This lines up only while the
@@ -486,7 +486,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 5;
-			objtext.text = "Lift has been Unlocked! Kill The Guards and go to the roof".ToString();
+			objtext.text = "Lift has been Unlocked! Kill The Guards and go to the roof";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 			personpos = GameObject.Find("startpoint").transform.position;
 			person.transform.localPosition = personpos;
@@ -533,7 +533,7 @@ public class UIController : MonoBehaviour
 					cylinder.SetActive(false);
 				}
 			gm.levelEnemies = 5;
-			objtext.text = "Go To The Roof. Kill The Guards And Escape From The Helicopter!".ToString();
+			objtext.text = "Go To The Roof. Kill The Guards And Escape From The Helicopter!";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 			personpos = GameObject.Find("startpoint").transform.position;
 			person.transform.localPosition = personpos;
@@ -556,7 +556,7 @@ public class UIController : MonoBehaviour
 				helicontrols.SetActive(true);
 			}
 			gm.levelEnemies = 5;
-			objtext.text = "Fly The Helicopter To The Boat!".ToString();
+			objtext.text = "Fly The Helicopter To The Boat!";
 			if(PlayerPrefs.GetInt("checkpoint")==0){
 				// Stage 10 has no on-foot play: the person, their camera, the "HH65" object and
 				// the on-foot controls are all deactivated.
