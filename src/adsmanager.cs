@@ -33,10 +33,10 @@ public class adsmanager : MonoBehaviour
     }
     public void RequestBanner()
     {
-        string adUnitIds = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
-        bannerView = new BannerView(adUnitIds, AdSize.Banner, AdPosition.Top);
-        AdRequest banner = new AdRequest.Builder().Build();
-        bannerView.LoadAd(banner);
+        string adUnitId = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
+        bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+        AdRequest request = new AdRequest.Builder().Build();
+        bannerView.LoadAd(request);
     }
     //Function for initialize the ads
     public void RequestInterstitial()

@@ -5,9 +5,9 @@ public class dis : MonoBehaviour {
     // Use this for initialization
     void Start () {
        // Hides every listed object once, at start.
-       foreach (GameObject dd in disablerest)
+       foreach (GameObject go in disablerest)
         {
-            dd.SetActive(false);
+            go.SetActive(false);
         } 
     }
 	
